@@ -259,6 +259,44 @@ namespace IomAcquisitionStemRCW {
         }
     }
     
+    internal sealed partial class IStemDetectorSegmentEvents_EventProvider {
+        
+        event IStemDetectorSegmentEvents_GainChangedEventHandler IStemDetectorSegmentEvents_Event.GainChanged {
+            add {
+                this.add_GainChanged(value);
+            }
+            remove {
+                this.remove_GainChanged(value);
+            }
+        }
+        
+        event IStemDetectorSegmentEvents_OffsetChangedEventHandler IStemDetectorSegmentEvents_Event.OffsetChanged {
+            add {
+                this.add_OffsetChanged(value);
+            }
+            remove {
+                this.remove_OffsetChanged(value);
+            }
+        }
+        
+        /// <summary>
+        /// Unadvises every sink still in the list and releases the connection point, which leaves
+        /// the provider as it was before the first add_. Dispose reaches it by reflection.
+        /// </summary>
+        ~IStemDetectorSegmentEvents_EventProvider() {
+            lock (this) {
+                if ((this.m_ConnectionPoint != null)) {
+                    foreach (IStemDetectorSegmentEvents_SinkHelper EvSink in this.m_aEventSinkHelpers) {
+                        this.m_ConnectionPoint.Unadvise(EvSink.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+        }
+    }
+    
     /// <summary>
     /// Sink for a whole detector. Each instance is advised for one of six events, and only that
     /// event's field is ever set.
@@ -756,6 +794,80 @@ namespace IomAcquisitionStemRCW {
         public void Dispose() {
             this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(this, null);
             System.GC.SuppressFinalize(this);
+        }
+    }
+    
+    internal sealed partial class IStemDetectorEvents_EventProvider {
+        
+        event IStemDetectorEvents_IsAvailableChangedEventHandler IStemDetectorEvents_Event.IsAvailableChanged {
+            add {
+                this.add_IsAvailableChanged(value);
+            }
+            remove {
+                this.remove_IsAvailableChanged(value);
+            }
+        }
+        
+        event IStemDetectorEvents_IsEnabledChangedEventHandler IStemDetectorEvents_Event.IsEnabledChanged {
+            add {
+                this.add_IsEnabledChanged(value);
+            }
+            remove {
+                this.remove_IsEnabledChanged(value);
+            }
+        }
+        
+        event IStemDetectorEvents_InsertionStateChangedEventHandler IStemDetectorEvents_Event.InsertionStateChanged {
+            add {
+                this.add_InsertionStateChanged(value);
+            }
+            remove {
+                this.remove_InsertionStateChanged(value);
+            }
+        }
+        
+        event IStemDetectorEvents_GainChangedEventHandler IStemDetectorEvents_Event.GainChanged {
+            add {
+                this.add_GainChanged(value);
+            }
+            remove {
+                this.remove_GainChanged(value);
+            }
+        }
+        
+        event IStemDetectorEvents_OffsetChangedEventHandler IStemDetectorEvents_Event.OffsetChanged {
+            add {
+                this.add_OffsetChanged(value);
+            }
+            remove {
+                this.remove_OffsetChanged(value);
+            }
+        }
+        
+        event IStemDetectorEvents_CollectionAngleRangeChangedEventHandler IStemDetectorEvents_Event.CollectionAngleRangeChanged {
+            add {
+                this.add_CollectionAngleRangeChanged(value);
+            }
+            remove {
+                this.remove_CollectionAngleRangeChanged(value);
+            }
+        }
+        
+        /// <summary>
+        /// Unadvises every sink still in the list and releases the connection point, which leaves
+        /// the provider as it was before the first add_. Dispose reaches it by reflection.
+        /// </summary>
+        ~IStemDetectorEvents_EventProvider() {
+            lock (this) {
+                if ((this.m_ConnectionPoint != null)) {
+                    foreach (IStemDetectorEvents_SinkHelper EvSink in this.m_aEventSinkHelpers) {
+                        this.m_ConnectionPoint.Unadvise(EvSink.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
         }
     }
     

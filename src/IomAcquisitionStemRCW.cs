@@ -102,6 +102,19 @@ namespace IomAcquisitionStemRCW
 	[ComVisible(false)]
 	public delegate void IStemDetectorEvents_OffsetChangedEventHandler([In] double newVal);
 	/// <summary>
+	/// The .NET events of IStemDetectorEvents, served by IStemDetectorEvents_EventProvider.
+	/// </summary>
+	[ComEventInterface(typeof(IStemDetectorEvents), typeof(IStemDetectorEvents_EventProvider))]
+	public interface IStemDetectorEvents_Event
+	{
+		event IStemDetectorEvents_IsAvailableChangedEventHandler IsAvailableChanged;
+		event IStemDetectorEvents_IsEnabledChangedEventHandler IsEnabledChanged;
+		event IStemDetectorEvents_InsertionStateChangedEventHandler InsertionStateChanged;
+		event IStemDetectorEvents_GainChangedEventHandler GainChanged;
+		event IStemDetectorEvents_OffsetChangedEventHandler OffsetChanged;
+		event IStemDetectorEvents_CollectionAngleRangeChangedEventHandler CollectionAngleRangeChanged;
+	}
+	/// <summary>
 	/// Read-only geometry. RadiusRange arrives as a COM interface pointer, so the RangeFloat object
 	/// is owned and updated by the native side.
 	/// </summary>
@@ -288,6 +301,17 @@ namespace IomAcquisitionStemRCW
 	[ComVisible(false)]
 	public delegate void IStemDetectorSegmentEvents_OffsetChangedEventHandler(double newVal);
 
+	/// <summary>
+	/// The .NET events of IStemDetectorSegmentEvents, served by
+	/// IStemDetectorSegmentEvents_EventProvider.
+	/// </summary>
+	[ComEventInterface(typeof(IStemDetectorSegmentEvents), typeof(IStemDetectorSegmentEvents_EventProvider))]
+	public interface IStemDetectorSegmentEvents_Event
+	{
+		event IStemDetectorSegmentEvents_GainChangedEventHandler GainChanged;
+		event IStemDetectorSegmentEvents_OffsetChangedEventHandler OffsetChanged;
+	}
+
 	[ComImport]
 	[Guid("7B3A7695-F5DE-4A4A-BE2F-A78B2DA88487")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -309,6 +333,15 @@ namespace IomAcquisitionStemRCW
 			[return: MarshalAs(UnmanagedType.Interface)]
 			get;
 		}
+	}
+	/// <summary>
+	/// Coclass interface: new MultiSegmentStemDetector() creates a MultiSegmentStemDetectorClass.
+	/// </summary>
+	[ComImport]
+	[Guid("6D32B3CA-8D6E-45F6-90B6-706A475F7E26")]
+	[CoClass(typeof(MultiSegmentStemDetectorClass))]
+	public interface MultiSegmentStemDetector : IMultiSegmentStemDetector, IMultiSegmentStemDetectorEvents_Event
+	{
 	}
 	/// <summary>
 	/// Coclass for a detector with several segments. ComSourceInterfaces takes a null-separated
@@ -399,6 +432,13 @@ namespace IomAcquisitionStemRCW
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.Interface)]
 		public virtual extern IMultiSegmentStemDetectorContext CreateMultiSegmentContext();
+
+		public virtual extern event IMultiSegmentStemDetectorEvents_IsAvailableChangedEventHandler IsAvailableChanged;
+		public virtual extern event IMultiSegmentStemDetectorEvents_IsEnabledChangedEventHandler IsEnabledChanged;
+		public virtual extern event IMultiSegmentStemDetectorEvents_InsertionStateChangedEventHandler InsertionStateChanged;
+		public virtual extern event IMultiSegmentStemDetectorEvents_GainChangedEventHandler GainChanged;
+		public virtual extern event IMultiSegmentStemDetectorEvents_OffsetChangedEventHandler OffsetChanged;
+		public virtual extern event IMultiSegmentStemDetectorEvents_CollectionAngleRangeChangedEventHandler CollectionAngleRangeChanged;
 	}
 
 	public enum OffsetMode
@@ -415,6 +455,15 @@ namespace IomAcquisitionStemRCW
 	{
 		StemDetectorBitDepth_8 = 8,
 		StemDetectorBitDepth_16 = 16
+	}
+	/// <summary>
+	/// Coclass interface: new StemDetector() creates a StemDetectorClass.
+	/// </summary>
+	[ComImport]
+	[Guid("260F8F8D-8032-498B-91E1-D3F4FE0E1896")]
+	[CoClass(typeof(StemDetectorClass))]
+	public interface StemDetector : IStemDetector, IStemDetectorEvents_Event
+	{
 	}
 	/// <summary>
 	/// Coclass for a single detector. Its events come from IStemDetectorEvents, which also carries
@@ -493,6 +542,22 @@ namespace IomAcquisitionStemRCW
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.Interface)]
 		public virtual extern global::Rendario.Common.gen.RangeFloat GetCollectionAngleRange();
+
+		public virtual extern event IStemDetectorEvents_IsAvailableChangedEventHandler IsAvailableChanged;
+		public virtual extern event IStemDetectorEvents_IsEnabledChangedEventHandler IsEnabledChanged;
+		public virtual extern event IStemDetectorEvents_InsertionStateChangedEventHandler InsertionStateChanged;
+		public virtual extern event IStemDetectorEvents_GainChangedEventHandler GainChanged;
+		public virtual extern event IStemDetectorEvents_OffsetChangedEventHandler OffsetChanged;
+		public virtual extern event IStemDetectorEvents_CollectionAngleRangeChangedEventHandler CollectionAngleRangeChanged;
+	}
+	/// <summary>
+	/// Coclass interface: new StemDetectorSegment() creates a StemDetectorSegmentClass.
+	/// </summary>
+	[ComImport]
+	[Guid("1DF98F43-A677-4A76-8D48-65B5627F7807")]
+	[CoClass(typeof(StemDetectorSegmentClass))]
+	public interface StemDetectorSegment : IStemDetectorSegment, IStemDetectorSegmentEvents_Event
+	{
 	}
 	/// <summary>
 	/// Coclass for one segment. Its events come from IStemDetectorSegmentEvents, which carries only
@@ -515,6 +580,9 @@ namespace IomAcquisitionStemRCW
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void SetOffset([In] double newVal);
+
+		public virtual extern event IStemDetectorSegmentEvents_GainChangedEventHandler GainChanged;
+		public virtual extern event IStemDetectorSegmentEvents_OffsetChangedEventHandler OffsetChanged;
 	}
 	/// <summary>
 	/// Positive is 1 and Negative is -1, so the value can be read as the sign itself. 0 is not a

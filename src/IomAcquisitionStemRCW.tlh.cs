@@ -446,6 +446,87 @@ namespace IomAcquisitionStemRCW {
         }
     }
     
+    internal sealed partial class IMultiSegmentStemDetectorEvents_EventProvider {
+        
+        event IMultiSegmentStemDetectorEvents_IsAvailableChangedEventHandler IMultiSegmentStemDetectorEvents_Event.IsAvailableChanged {
+            add {
+                this.add_IsAvailableChanged(value);
+            }
+            remove {
+                this.remove_IsAvailableChanged(value);
+            }
+        }
+        
+        event IMultiSegmentStemDetectorEvents_IsEnabledChangedEventHandler IMultiSegmentStemDetectorEvents_Event.IsEnabledChanged {
+            add {
+                this.add_IsEnabledChanged(value);
+            }
+            remove {
+                this.remove_IsEnabledChanged(value);
+            }
+        }
+        
+        event IMultiSegmentStemDetectorEvents_InsertionStateChangedEventHandler IMultiSegmentStemDetectorEvents_Event.InsertionStateChanged {
+            add {
+                this.add_InsertionStateChanged(value);
+            }
+            remove {
+                this.remove_InsertionStateChanged(value);
+            }
+        }
+        
+        event IMultiSegmentStemDetectorEvents_GainChangedEventHandler IMultiSegmentStemDetectorEvents_Event.GainChanged {
+            add {
+                this.add_GainChanged(value);
+            }
+            remove {
+                this.remove_GainChanged(value);
+            }
+        }
+        
+        event IMultiSegmentStemDetectorEvents_OffsetChangedEventHandler IMultiSegmentStemDetectorEvents_Event.OffsetChanged {
+            add {
+                this.add_OffsetChanged(value);
+            }
+            remove {
+                this.remove_OffsetChanged(value);
+            }
+        }
+        
+        event IMultiSegmentStemDetectorEvents_CollectionAngleRangeChangedEventHandler IMultiSegmentStemDetectorEvents_Event.CollectionAngleRangeChanged {
+            add {
+                this.add_CollectionAngleRangeChanged(value);
+            }
+            remove {
+                this.remove_CollectionAngleRangeChanged(value);
+            }
+        }
+        
+        /// <summary>
+        /// Unadvises every sink still in the list and releases the connection point, which leaves
+        /// the provider as it was before the first add. Dispose calls it by this public name.
+        /// </summary>
+        public void Finalize() {
+            bool lockTaken = false;
+            try {
+                System.Threading.Monitor.Enter(this, ref lockTaken);
+                if ((this.m_ConnectionPoint != null)) {
+                    foreach (IMultiSegmentStemDetectorEvents_SinkHelper pSink in this.m_aEventSinkHelpers) {
+                        this.m_ConnectionPoint.Unadvise(pSink.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            finally {
+                if (lockTaken) {
+                    System.Threading.Monitor.Exit(this);
+                }
+            }
+        }
+    }
+    
     /// <summary>
     /// IUnknown-based interface, so calls bind through vtable slots in declaration order, not
     /// through dispatch IDs. The members repeated from IStemDetector keep this interface's slots in
@@ -523,7 +604,7 @@ namespace IomAcquisitionStemRCW {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
-        Fei.Common.gen.RangeFloat GetGainRange();
+        Rendario.Common.gen.RangeFloat GetGainRange();
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         double GetOffset();
@@ -533,11 +614,11 @@ namespace IomAcquisitionStemRCW {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
-        Fei.Common.gen.RangeFloat GetOffsetRange();
+        Rendario.Common.gen.RangeFloat GetOffsetRange();
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
-        Fei.Common.gen.RangeFloat GetCollectionAngleRange();
+        Rendario.Common.gen.RangeFloat GetCollectionAngleRange();
         
         /// <summary>
         /// The one member added beyond IStemDetector. It sits last so every inherited slot keeps
@@ -567,7 +648,7 @@ namespace IomAcquisitionStemRCW {
         }
         
         [System.Runtime.InteropServices.DispIdAttribute(((int)(1610678273)))]
-        Fei.Imaging.gen.Pipeline.IPipelineSource Output {
+        Rendario.Imaging.gen.Pipeline.IPipelineSource Output {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
             get;
@@ -621,7 +702,7 @@ namespace IomAcquisitionStemRCW {
         void CollectionAngleRangeChanged(
                         [System.Runtime.InteropServices.InAttribute()] 
                         [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] 
-                        Fei.Common.gen.RangeFloat pIRangeFloat);
+                        Rendario.Common.gen.RangeFloat pIRangeFloat);
     }
     
     /// <summary>
@@ -652,7 +733,28 @@ namespace IomAcquisitionStemRCW {
     public delegate void IMultiSegmentStemDetectorEvents_CollectionAngleRangeChangedEventHandler(
                 [System.Runtime.InteropServices.InAttribute()] 
                 [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] 
-                Fei.Common.gen.RangeFloat pIRangeFloat);
+                Rendario.Common.gen.RangeFloat pIRangeFloat);
+    
+    /// <summary>
+    /// The .NET events of IMultiSegmentStemDetectorEvents, served by
+    /// IMultiSegmentStemDetectorEvents_EventProvider.
+    /// </summary>
+    [System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(IMultiSegmentStemDetectorEvents), typeof(IMultiSegmentStemDetectorEvents_EventProvider))]
+    public interface IMultiSegmentStemDetectorEvents_Event {
+        
+        event IMultiSegmentStemDetectorEvents_IsAvailableChangedEventHandler IsAvailableChanged;
+        
+        event IMultiSegmentStemDetectorEvents_IsEnabledChangedEventHandler IsEnabledChanged;
+        
+        event IMultiSegmentStemDetectorEvents_InsertionStateChangedEventHandler InsertionStateChanged;
+        
+        event IMultiSegmentStemDetectorEvents_GainChangedEventHandler GainChanged;
+        
+        event IMultiSegmentStemDetectorEvents_OffsetChangedEventHandler OffsetChanged;
+        
+        event IMultiSegmentStemDetectorEvents_CollectionAngleRangeChangedEventHandler CollectionAngleRangeChanged;
+
+    }
     
     /// <summary>
     /// Base detector interface, declared on top of IDetector2. The derived multi-segment interface
@@ -720,7 +822,7 @@ namespace IomAcquisitionStemRCW {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
-        Fei.Common.gen.RangeFloat GetGainRange();
+        Rendario.Common.gen.RangeFloat GetGainRange();
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         double GetOffset();
@@ -730,10 +832,10 @@ namespace IomAcquisitionStemRCW {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
-        Fei.Common.gen.RangeFloat GetOffsetRange();
+        Rendario.Common.gen.RangeFloat GetOffsetRange();
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
-        Fei.Common.gen.RangeFloat GetCollectionAngleRange();
+        Rendario.Common.gen.RangeFloat GetCollectionAngleRange();
     }
 }
