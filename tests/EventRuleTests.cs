@@ -14,6 +14,7 @@ namespace IomAcquisitionStemRCW.Tests
 		{
 			yield return new object[] { typeof(IStemDetectorEvents_Event), new Func<object>(() => new StemDetectorClass()), new Action<object, double>((o, v) => ((IStemDetector)o).SetGain(v)) };
 			yield return new object[] { typeof(IMultiSegmentStemDetectorEvents_Event), new Func<object>(() => new MultiSegmentStemDetectorClass()), new Action<object, double>((o, v) => ((IMultiSegmentStemDetector)o).SetGain(v)) };
+			yield return new object[] { typeof(IStemDetectorSegmentEvents_Event), new Func<object>(() => new StemDetectorSegmentClass()), new Action<object, double>((o, v) => ((IStemDetectorSegment)o).SetGain(v)) };
 		}
 
 		/// <summary>

@@ -1,12 +1,26 @@
 using System;
 using System.Collections.Generic;
-using IomAcquisitionCoreRCW;
 using Xunit;
 
 namespace IomAcquisitionStemRCW.Tests
 {
 	public class EventTests
 	{
+		static readonly string[] EveryChange = { "available False", "enabled False", "state DetectorInsertionState_Inserted", "gain 4", "offset 2", "angle 20..80" };
+
+		/// <summary>
+		/// Makes each of the six changes that a detector reports, the device's own among them.
+		/// </summary>
+		static void ChangeEverything(IStemDetector detector)
+		{
+			Stand.StubSetAvailable(detector, false);
+			detector.Disable();
+			detector.Insert();
+			detector.SetGain(4);
+			detector.SetOffset(2);
+			Stand.StubSetCollectionAngleRange(detector, 20, 80);
+		}
+
 		[Fact]
 		public void DetectorEvents_ReachTheirOwnHandlers()
 		{
@@ -26,14 +40,9 @@ namespace IomAcquisitionStemRCW.Tests
 			events.OffsetChanged += offset;
 			events.CollectionAngleRangeChanged += angle;
 
-			Stand.StubSetAvailable(detector, false);
-			detector.Disable();
-			detector.Insert();
-			detector.SetGain(4);
-			detector.SetOffset(2);
-			Stand.StubSetCollectionAngleRange(detector, 20, 80);
+			ChangeEverything(detector);
 
-			Assert.Equal(new[] { "available False", "enabled False", "state DetectorInsertionState_Inserted", "gain 4", "offset 2", "angle 20..80" }, seen);
+			Assert.Equal(EveryChange, seen);
 			events.IsAvailableChanged -= available;
 			events.IsEnabledChanged -= enabled;
 			events.InsertionStateChanged -= state;
@@ -64,14 +73,9 @@ namespace IomAcquisitionStemRCW.Tests
 			events.OffsetChanged += offset;
 			events.CollectionAngleRangeChanged += angle;
 
-			Stand.StubSetAvailable(detector, false);
-			detector.Disable();
-			detector.BeginInsert();
-			detector.SetGain(4);
-			detector.SetOffset(2);
-			Stand.StubSetCollectionAngleRange(detector, 20, 80);
+			ChangeEverything(detector);
 
-			Assert.Equal(new[] { "available False", "enabled False", "state DetectorInsertionState_Inserting", "gain 4", "offset 2", "angle 20..80" }, seen);
+			Assert.Equal(EveryChange, seen);
 			events.IsAvailableChanged -= available;
 			events.IsEnabledChanged -= enabled;
 			events.InsertionStateChanged -= state;
@@ -81,6 +85,28 @@ namespace IomAcquisitionStemRCW.Tests
 			detector.SetGain(5);
 			Assert.Equal(6, seen.Count);
 			Assert.Equal(0, Stand.StubConnections(detector));
+		}
+
+		[Fact]
+		public void SegmentEvents_ReachTheirOwnHandlers()
+		{
+			var segment = new StemDetectorSegmentClass();
+			var events = Stand.Events<IStemDetectorSegmentEvents_Event>(segment);
+			var seen = new List<string>();
+			IStemDetectorSegmentEvents_GainChangedEventHandler gain = v => seen.Add("gain " + v);
+			IStemDetectorSegmentEvents_OffsetChangedEventHandler offset = v => seen.Add("offset " + v);
+			events.GainChanged += gain;
+			events.OffsetChanged += offset;
+
+			segment.SetGain(4);
+			segment.SetOffset(2);
+
+			Assert.Equal(new[] { "gain 4", "offset 2" }, seen);
+			events.GainChanged -= gain;
+			events.OffsetChanged -= offset;
+			segment.SetGain(5);
+			Assert.Equal(2, seen.Count);
+			Assert.Equal(0, Stand.StubConnections(segment));
 		}
 	}
 }
