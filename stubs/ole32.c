@@ -589,7 +589,7 @@ HRESULT CoCreateInstance(const GUID *clsid, void *outer, unsigned context, const
     return hr;
 }
 
-/* The device's availability going off or on; `detector` is its IUnknown. */
+/* The device's availability going off or on. Each Stub* export takes the object's IUnknown. */
 void StubSetAvailable(Detector *d, int available)
 {
     if (d->available == !!available)
