@@ -283,7 +283,7 @@ namespace IomAcquisitionStemRCW {
         /// Unadvises every sink still in the list and releases the connection point, which leaves
         /// the provider as it was before the first add_. Dispose reaches it by reflection.
         /// </summary>
-        ~IStemDetectorSegmentEvents_EventProvider() {
+        private void Finalize() {
             lock (this) {
                 if ((this.m_ConnectionPoint != null)) {
                     foreach (IStemDetectorSegmentEvents_SinkHelper EvSink in this.m_aEventSinkHelpers) {
@@ -857,7 +857,7 @@ namespace IomAcquisitionStemRCW {
         /// Unadvises every sink still in the list and releases the connection point, which leaves
         /// the provider as it was before the first add_. Dispose reaches it by reflection.
         /// </summary>
-        ~IStemDetectorEvents_EventProvider() {
+        private void Finalize() {
             lock (this) {
                 if ((this.m_ConnectionPoint != null)) {
                     foreach (IStemDetectorEvents_SinkHelper EvSink in this.m_aEventSinkHelpers) {

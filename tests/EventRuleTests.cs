@@ -121,5 +121,26 @@ namespace IomAcquisitionStemRCW.Tests
 			Assert.Equal(new[] { 2.5 }, seen);
 			gains.Remove(handler);
 		}
+
+		[Theory]
+		[MemberData(nameof(Sources))]
+		public void ProviderThatNothingHolds_IsCollected_AndItsHandlerStillGetsChanges(Type eventInterface, Func<object> create, Action<object, double> setGain)
+		{
+			var source = create();
+			var seen = new List<double>();
+			AddThroughAProviderDroppedAfterwards(eventInterface, source, seen);
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
+			setGain(source, 1.5);
+
+			Assert.Equal(new[] { 1.5 }, seen);
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		static void AddThroughAProviderDroppedAfterwards(Type eventInterface, object source, List<double> seen)
+		{
+			var gains = new Gains(eventInterface, () => source, null);
+			gains.Add(gains.Handler(seen));
+		}
 	}
 }
