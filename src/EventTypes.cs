@@ -250,8 +250,8 @@ namespace IomAcquisitionStemRCW {
         }
         
         /// <summary>
-        /// Runs this instance's Finalize through reflection, then suppresses finalization so the
-        /// garbage collector does not run it a second time.
+        /// Runs this instance's Finalize through reflection. Finalize is a plain method that the
+        /// collector never runs, so SuppressFinalize has nothing to suppress.
         /// </summary>
         public void Dispose() {
             this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(this, null);
@@ -789,7 +789,8 @@ namespace IomAcquisitionStemRCW {
         }
         
         /// <summary>
-        /// Runs Finalize through reflection, then suppresses finalization so it does not run twice.
+        /// Runs Finalize through reflection. The collector never runs that plain method, so
+        /// SuppressFinalize has nothing to suppress.
         /// </summary>
         public void Dispose() {
             this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(this, null);

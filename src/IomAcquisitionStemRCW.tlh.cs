@@ -440,8 +440,8 @@ namespace IomAcquisitionStemRCW {
         
         public void Dispose() {
             this.Finalize();
-            // The cleanup has just run, so the finalizer is told not to repeat it when the object
-            // is collected.
+            // Finalize is a plain method that the collector never runs, so this call has nothing
+            // to suppress.
             System.GC.SuppressFinalize(this);
         }
     }
