@@ -71,33 +71,15 @@ namespace IomAcquisitionStemRCW {
         private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
         
         /// <summary>
-        /// Looks up the connection point for the event interface identified by g. The container is
+        /// Looks up the connection point for IStemDetectorSegmentEvents. The container is
         /// reached through the weak reference, so it must still be alive; if it has been collected,
         /// Target is null and the call fails. This runs only while m_ConnectionPoint is null, which
         /// is at start or after the last sink was removed, so the fresh list never drops live
         /// sinks.
         /// </summary>
         private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint pICP = null;
-            System.Guid g = new System.Guid(new byte[] {
-                        223,
-                        86,
-                        121,
-                        53,
-                        198,
-                        209,
-                        103,
-                        69,
-                        186,
-                        234,
-                        103,
-                        51,
-                        200,
-                        248,
-                        223,
-                        172});
-            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref g, out pICP);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pICP));
+            System.Guid iid = typeof(IStemDetectorSegmentEvents).GUID;
+            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref iid, out this.m_ConnectionPoint);
             // A null list is what remove_ reads as nothing subscribed, so the list is created
             // alongside the connection point.
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -388,30 +370,12 @@ namespace IomAcquisitionStemRCW {
         private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
         
         /// <summary>
-        /// Same lookup as in the segment provider, with the GUID of the whole-detector event
-        /// interface. The container must still be alive here.
+        /// Same lookup as in the segment provider, for the whole-detector event interface. The
+        /// container must still be alive here.
         /// </summary>
         private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint pICP = null;
-            System.Guid g = new System.Guid(new byte[] {
-                        199,
-                        241,
-                        40,
-                        45,
-                        157,
-                        145,
-                        204,
-                        78,
-                        144,
-                        179,
-                        221,
-                        87,
-                        60,
-                        59,
-                        59,
-                        216});
-            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref g, out pICP);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pICP));
+            System.Guid iid = typeof(IStemDetectorEvents).GUID;
+            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref iid, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         

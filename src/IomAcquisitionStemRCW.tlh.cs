@@ -29,12 +29,10 @@ namespace IomAcquisitionStemRCW {
         /// together.
         /// </summary>
         private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
             // This IID is handed to FindConnectionPoint. If the container has no connection point
             // for it, FindConnectionPoint fails and no subscription is made.
-            System.Guid tmp_mshtml_iid = new System.Guid(new byte[] { 0xD7, 0x60, 0x7E, 0xD7, 0xAA, 0x2C, 0xAF, 0x44, 0x98, 0x97, 0x45, 0x36, 0x94, 0x9A, 0xC9, 0x83 });
-            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref tmp_mshtml_iid, out pCP);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pCP));
+            System.Guid iid = typeof(IMultiSegmentStemDetectorEvents).GUID;
+            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref iid, out this.m_ConnectionPoint);
             // The list is created only here, so an add after a full remove gets a fresh list along
             // with a fresh connection point.
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
