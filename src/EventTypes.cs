@@ -89,20 +89,17 @@ namespace IomAcquisitionStemRCW {
             // Every add_ and remove_ locks this instance, so the connection point, the sink list
             // and the cookies change together.
             lock (this) {
-                System.Runtime.InteropServices.ComTypes.IConnectionPoint ICP;
                 int dwCookie;
                 IStemDetectorSegmentEvents_SinkHelper EvSink;
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
                 EvSink = new IStemDetectorSegmentEvents_SinkHelper();
-                dwCookie = 0;
-                ICP = this.m_ConnectionPoint;
                 // Every subscription gets its own sink and its own advise connection, even for a
                 // handler or event already subscribed. The cookie returned here is what remove_
                 // later passes to Unadvise, so it is stored on the sink before the sink goes into
                 // the list.
-                ICP.Advise(EvSink, out dwCookie);
+                this.m_ConnectionPoint.Advise(EvSink, out dwCookie);
                 EvSink.m_dwCookie = dwCookie;
                 // Combine with a null first argument yields value itself, so the sink holds just
                 // this handler. If Advise threw above, the handler is neither stored nor listed.
@@ -115,7 +112,6 @@ namespace IomAcquisitionStemRCW {
             lock (this) {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int Index;
-                    int Cookie;
                     IStemDetectorSegmentEvents_SinkHelper EvSink;
                     int Count = this.m_aEventSinkHelpers.Count;
                     Index = 0;
@@ -131,9 +127,7 @@ namespace IomAcquisitionStemRCW {
                                 EvSink.m_GainChangedDelegate = ((IStemDetectorSegmentEvents_GainChangedEventHandler)(System.Delegate.Remove(EvSink.m_GainChangedDelegate, value)));
                                 if ((EvSink.m_GainChangedDelegate == null)) {
                                     this.m_aEventSinkHelpers.RemoveAt(Index);
-                                    Cookie = EvSink.m_dwCookie;
-                                    System.Runtime.InteropServices.ComTypes.IConnectionPoint ICP = this.m_ConnectionPoint;
-                                    ICP.Unadvise(Cookie);
+                                    this.m_ConnectionPoint.Unadvise(EvSink.m_dwCookie);
                                     if ((Count <= 1)) {
                                         // Count was read before RemoveAt, so Count <= 1 means the
                                         // list has just become empty. The connection point is then
@@ -167,16 +161,13 @@ namespace IomAcquisitionStemRCW {
         /// </summary>
         public void add_OffsetChanged(IStemDetectorSegmentEvents_OffsetChangedEventHandler value) {
             lock (this) {
-                System.Runtime.InteropServices.ComTypes.IConnectionPoint ICP;
                 int dwCookie;
                 IStemDetectorSegmentEvents_SinkHelper EvSink;
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
                 EvSink = new IStemDetectorSegmentEvents_SinkHelper();
-                dwCookie = 0;
-                ICP = this.m_ConnectionPoint;
-                ICP.Advise(EvSink, out dwCookie);
+                this.m_ConnectionPoint.Advise(EvSink, out dwCookie);
                 EvSink.m_dwCookie = dwCookie;
                 EvSink.m_OffsetChangedDelegate = ((IStemDetectorSegmentEvents_OffsetChangedEventHandler)(System.Delegate.Combine(EvSink.m_OffsetChangedDelegate, value)));
                 this.m_aEventSinkHelpers.Add(EvSink);
@@ -191,7 +182,6 @@ namespace IomAcquisitionStemRCW {
             lock (this) {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int Index;
-                    int Cookie;
                     IStemDetectorSegmentEvents_SinkHelper EvSink;
                     int Count = this.m_aEventSinkHelpers.Count;
                     Index = 0;
@@ -202,9 +192,7 @@ namespace IomAcquisitionStemRCW {
                                 EvSink.m_OffsetChangedDelegate = ((IStemDetectorSegmentEvents_OffsetChangedEventHandler)(System.Delegate.Remove(EvSink.m_OffsetChangedDelegate, value)));
                                 if ((EvSink.m_OffsetChangedDelegate == null)) {
                                     this.m_aEventSinkHelpers.RemoveAt(Index);
-                                    Cookie = EvSink.m_dwCookie;
-                                    System.Runtime.InteropServices.ComTypes.IConnectionPoint ICP = this.m_ConnectionPoint;
-                                    ICP.Unadvise(Cookie);
+                                    this.m_ConnectionPoint.Unadvise(EvSink.m_dwCookie);
                                     // The list was one long before RemoveAt and is now empty, so
                                     // the connection point is released.
                                     if ((Count <= 1)) {
@@ -385,16 +373,13 @@ namespace IomAcquisitionStemRCW {
         /// </summary>
         public void add_IsAvailableChanged(IStemDetectorEvents_IsAvailableChangedEventHandler value) {
             lock (this) {
-                System.Runtime.InteropServices.ComTypes.IConnectionPoint ICP;
                 int dwCookie;
                 IStemDetectorEvents_SinkHelper EvSink;
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
                 EvSink = new IStemDetectorEvents_SinkHelper();
-                dwCookie = 0;
-                ICP = this.m_ConnectionPoint;
-                ICP.Advise(EvSink, out dwCookie);
+                this.m_ConnectionPoint.Advise(EvSink, out dwCookie);
                 EvSink.m_dwCookie = dwCookie;
                 EvSink.m_IsAvailableChangedDelegate = ((IStemDetectorEvents_IsAvailableChangedEventHandler)(System.Delegate.Combine(EvSink.m_IsAvailableChangedDelegate, value)));
                 this.m_aEventSinkHelpers.Add(EvSink);
@@ -409,7 +394,6 @@ namespace IomAcquisitionStemRCW {
             lock (this) {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int Index;
-                    int Cookie;
                     IStemDetectorEvents_SinkHelper EvSink;
                     int Count = this.m_aEventSinkHelpers.Count;
                     Index = 0;
@@ -420,9 +404,7 @@ namespace IomAcquisitionStemRCW {
                                 EvSink.m_IsAvailableChangedDelegate = ((IStemDetectorEvents_IsAvailableChangedEventHandler)(System.Delegate.Remove(EvSink.m_IsAvailableChangedDelegate, value)));
                                 if ((EvSink.m_IsAvailableChangedDelegate == null)) {
                                     this.m_aEventSinkHelpers.RemoveAt(Index);
-                                    Cookie = EvSink.m_dwCookie;
-                                    System.Runtime.InteropServices.ComTypes.IConnectionPoint ICP = this.m_ConnectionPoint;
-                                    ICP.Unadvise(Cookie);
+                                    this.m_ConnectionPoint.Unadvise(EvSink.m_dwCookie);
                                     // Count was taken before RemoveAt, so a value of 1 means the
                                     // last sink of any event has gone and the connection point is
                                     // released.
@@ -448,16 +430,13 @@ namespace IomAcquisitionStemRCW {
         /// </summary>
         public void add_IsEnabledChanged(IStemDetectorEvents_IsEnabledChangedEventHandler value) {
             lock (this) {
-                System.Runtime.InteropServices.ComTypes.IConnectionPoint ICP;
                 int dwCookie;
                 IStemDetectorEvents_SinkHelper EvSink;
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
                 EvSink = new IStemDetectorEvents_SinkHelper();
-                dwCookie = 0;
-                ICP = this.m_ConnectionPoint;
-                ICP.Advise(EvSink, out dwCookie);
+                this.m_ConnectionPoint.Advise(EvSink, out dwCookie);
                 EvSink.m_dwCookie = dwCookie;
                 EvSink.m_IsEnabledChangedDelegate = ((IStemDetectorEvents_IsEnabledChangedEventHandler)(System.Delegate.Combine(EvSink.m_IsEnabledChangedDelegate, value)));
                 this.m_aEventSinkHelpers.Add(EvSink);
@@ -472,7 +451,6 @@ namespace IomAcquisitionStemRCW {
             lock (this) {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int Index;
-                    int Cookie;
                     IStemDetectorEvents_SinkHelper EvSink;
                     int Count = this.m_aEventSinkHelpers.Count;
                     Index = 0;
@@ -483,9 +461,7 @@ namespace IomAcquisitionStemRCW {
                                 EvSink.m_IsEnabledChangedDelegate = ((IStemDetectorEvents_IsEnabledChangedEventHandler)(System.Delegate.Remove(EvSink.m_IsEnabledChangedDelegate, value)));
                                 if ((EvSink.m_IsEnabledChangedDelegate == null)) {
                                     this.m_aEventSinkHelpers.RemoveAt(Index);
-                                    Cookie = EvSink.m_dwCookie;
-                                    System.Runtime.InteropServices.ComTypes.IConnectionPoint ICP = this.m_ConnectionPoint;
-                                    ICP.Unadvise(Cookie);
+                                    this.m_ConnectionPoint.Unadvise(EvSink.m_dwCookie);
                                     if ((Count <= 1)) {
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                         this.m_ConnectionPoint = null;
@@ -508,16 +484,13 @@ namespace IomAcquisitionStemRCW {
         /// </summary>
         public void add_InsertionStateChanged(IStemDetectorEvents_InsertionStateChangedEventHandler value) {
             lock (this) {
-                System.Runtime.InteropServices.ComTypes.IConnectionPoint ICP;
                 int dwCookie;
                 IStemDetectorEvents_SinkHelper EvSink;
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
                 EvSink = new IStemDetectorEvents_SinkHelper();
-                dwCookie = 0;
-                ICP = this.m_ConnectionPoint;
-                ICP.Advise(EvSink, out dwCookie);
+                this.m_ConnectionPoint.Advise(EvSink, out dwCookie);
                 EvSink.m_dwCookie = dwCookie;
                 EvSink.m_InsertionStateChangedDelegate = ((IStemDetectorEvents_InsertionStateChangedEventHandler)(System.Delegate.Combine(EvSink.m_InsertionStateChangedDelegate, value)));
                 this.m_aEventSinkHelpers.Add(EvSink);
@@ -532,7 +505,6 @@ namespace IomAcquisitionStemRCW {
             lock (this) {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int Index;
-                    int Cookie;
                     IStemDetectorEvents_SinkHelper EvSink;
                     int Count = this.m_aEventSinkHelpers.Count;
                     Index = 0;
@@ -543,9 +515,7 @@ namespace IomAcquisitionStemRCW {
                                 EvSink.m_InsertionStateChangedDelegate = ((IStemDetectorEvents_InsertionStateChangedEventHandler)(System.Delegate.Remove(EvSink.m_InsertionStateChangedDelegate, value)));
                                 if ((EvSink.m_InsertionStateChangedDelegate == null)) {
                                     this.m_aEventSinkHelpers.RemoveAt(Index);
-                                    Cookie = EvSink.m_dwCookie;
-                                    System.Runtime.InteropServices.ComTypes.IConnectionPoint ICP = this.m_ConnectionPoint;
-                                    ICP.Unadvise(Cookie);
+                                    this.m_ConnectionPoint.Unadvise(EvSink.m_dwCookie);
                                     if ((Count <= 1)) {
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                         this.m_ConnectionPoint = null;
@@ -567,16 +537,13 @@ namespace IomAcquisitionStemRCW {
         /// </summary>
         public void add_GainChanged(IStemDetectorEvents_GainChangedEventHandler value) {
             lock (this) {
-                System.Runtime.InteropServices.ComTypes.IConnectionPoint ICP;
                 int dwCookie;
                 IStemDetectorEvents_SinkHelper EvSink;
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
                 EvSink = new IStemDetectorEvents_SinkHelper();
-                dwCookie = 0;
-                ICP = this.m_ConnectionPoint;
-                ICP.Advise(EvSink, out dwCookie);
+                this.m_ConnectionPoint.Advise(EvSink, out dwCookie);
                 EvSink.m_dwCookie = dwCookie;
                 EvSink.m_GainChangedDelegate = ((IStemDetectorEvents_GainChangedEventHandler)(System.Delegate.Combine(EvSink.m_GainChangedDelegate, value)));
                 this.m_aEventSinkHelpers.Add(EvSink);
@@ -591,7 +558,6 @@ namespace IomAcquisitionStemRCW {
             lock (this) {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int Index;
-                    int Cookie;
                     IStemDetectorEvents_SinkHelper EvSink;
                     int Count = this.m_aEventSinkHelpers.Count;
                     Index = 0;
@@ -602,9 +568,7 @@ namespace IomAcquisitionStemRCW {
                                 EvSink.m_GainChangedDelegate = ((IStemDetectorEvents_GainChangedEventHandler)(System.Delegate.Remove(EvSink.m_GainChangedDelegate, value)));
                                 if ((EvSink.m_GainChangedDelegate == null)) {
                                     this.m_aEventSinkHelpers.RemoveAt(Index);
-                                    Cookie = EvSink.m_dwCookie;
-                                    System.Runtime.InteropServices.ComTypes.IConnectionPoint ICP = this.m_ConnectionPoint;
-                                    ICP.Unadvise(Cookie);
+                                    this.m_ConnectionPoint.Unadvise(EvSink.m_dwCookie);
                                     if ((Count <= 1)) {
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                         this.m_ConnectionPoint = null;
@@ -627,16 +591,13 @@ namespace IomAcquisitionStemRCW {
         /// </summary>
         public void add_OffsetChanged(IStemDetectorEvents_OffsetChangedEventHandler value) {
             lock (this) {
-                System.Runtime.InteropServices.ComTypes.IConnectionPoint ICP;
                 int dwCookie;
                 IStemDetectorEvents_SinkHelper EvSink;
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
                 EvSink = new IStemDetectorEvents_SinkHelper();
-                dwCookie = 0;
-                ICP = this.m_ConnectionPoint;
-                ICP.Advise(EvSink, out dwCookie);
+                this.m_ConnectionPoint.Advise(EvSink, out dwCookie);
                 EvSink.m_dwCookie = dwCookie;
                 EvSink.m_OffsetChangedDelegate = ((IStemDetectorEvents_OffsetChangedEventHandler)(System.Delegate.Combine(EvSink.m_OffsetChangedDelegate, value)));
                 this.m_aEventSinkHelpers.Add(EvSink);
@@ -651,7 +612,6 @@ namespace IomAcquisitionStemRCW {
             lock (this) {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int Index;
-                    int Cookie;
                     IStemDetectorEvents_SinkHelper EvSink;
                     int Count = this.m_aEventSinkHelpers.Count;
                     Index = 0;
@@ -662,9 +622,7 @@ namespace IomAcquisitionStemRCW {
                                 EvSink.m_OffsetChangedDelegate = ((IStemDetectorEvents_OffsetChangedEventHandler)(System.Delegate.Remove(EvSink.m_OffsetChangedDelegate, value)));
                                 if ((EvSink.m_OffsetChangedDelegate == null)) {
                                     this.m_aEventSinkHelpers.RemoveAt(Index);
-                                    Cookie = EvSink.m_dwCookie;
-                                    System.Runtime.InteropServices.ComTypes.IConnectionPoint ICP = this.m_ConnectionPoint;
-                                    ICP.Unadvise(Cookie);
+                                    this.m_ConnectionPoint.Unadvise(EvSink.m_dwCookie);
                                     if ((Count <= 1)) {
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                         this.m_ConnectionPoint = null;
@@ -687,16 +645,13 @@ namespace IomAcquisitionStemRCW {
         /// </summary>
         public void add_CollectionAngleRangeChanged(IStemDetectorEvents_CollectionAngleRangeChangedEventHandler value) {
             lock (this) {
-                System.Runtime.InteropServices.ComTypes.IConnectionPoint ICP;
                 int dwCookie;
                 IStemDetectorEvents_SinkHelper EvSink;
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
                 EvSink = new IStemDetectorEvents_SinkHelper();
-                dwCookie = 0;
-                ICP = this.m_ConnectionPoint;
-                ICP.Advise(EvSink, out dwCookie);
+                this.m_ConnectionPoint.Advise(EvSink, out dwCookie);
                 EvSink.m_dwCookie = dwCookie;
                 EvSink.m_CollectionAngleRangeChangedDelegate = ((IStemDetectorEvents_CollectionAngleRangeChangedEventHandler)(System.Delegate.Combine(EvSink.m_CollectionAngleRangeChangedDelegate, value)));
                 this.m_aEventSinkHelpers.Add(EvSink);
@@ -711,7 +666,6 @@ namespace IomAcquisitionStemRCW {
             lock (this) {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int Index;
-                    int Cookie;
                     IStemDetectorEvents_SinkHelper EvSink;
                     int Count = this.m_aEventSinkHelpers.Count;
                     Index = 0;
@@ -722,9 +676,7 @@ namespace IomAcquisitionStemRCW {
                                 EvSink.m_CollectionAngleRangeChangedDelegate = ((IStemDetectorEvents_CollectionAngleRangeChangedEventHandler)(System.Delegate.Remove(EvSink.m_CollectionAngleRangeChangedDelegate, value)));
                                 if ((EvSink.m_CollectionAngleRangeChangedDelegate == null)) {
                                     this.m_aEventSinkHelpers.RemoveAt(Index);
-                                    Cookie = EvSink.m_dwCookie;
-                                    System.Runtime.InteropServices.ComTypes.IConnectionPoint ICP = this.m_ConnectionPoint;
-                                    ICP.Unadvise(Cookie);
+                                    this.m_ConnectionPoint.Unadvise(EvSink.m_dwCookie);
                                     // Releasing here also affects subscriptions to the other
                                     // events, but there are none, since the list held only this
                                     // sink.

@@ -55,7 +55,6 @@ namespace IomAcquisitionStemRCW {
                     this.Init();
                 }
                 pObj = new IMultiSegmentStemDetectorEvents_SinkHelper();
-                Cookie = 0;
                 // Advise hands the sink to the source object and returns a cookie. Unadvise needs
                 // that exact cookie later to detach this one sink.
                 this.m_ConnectionPoint.Advise(pObj, out Cookie);
@@ -137,7 +136,6 @@ namespace IomAcquisitionStemRCW {
                     this.Init();
                 }
                 pObj = new IMultiSegmentStemDetectorEvents_SinkHelper();
-                Cookie = 0;
                 this.m_ConnectionPoint.Advise(pObj, out Cookie);
                 pObj.m_dwCookie = Cookie;
                 pObj.m_IsEnabledChangedDelegate = value;
@@ -198,7 +196,6 @@ namespace IomAcquisitionStemRCW {
                     this.Init();
                 }
                 pObj = new IMultiSegmentStemDetectorEvents_SinkHelper();
-                Cookie = 0;
                 this.m_ConnectionPoint.Advise(pObj, out Cookie);
                 pObj.m_dwCookie = Cookie;
                 pObj.m_InsertionStateChangedDelegate = value;
@@ -259,7 +256,6 @@ namespace IomAcquisitionStemRCW {
                     this.Init();
                 }
                 pObj = new IMultiSegmentStemDetectorEvents_SinkHelper();
-                Cookie = 0;
                 this.m_ConnectionPoint.Advise(pObj, out Cookie);
                 pObj.m_dwCookie = Cookie;
                 pObj.m_GainChangedDelegate = value;
@@ -319,7 +315,6 @@ namespace IomAcquisitionStemRCW {
                     this.Init();
                 }
                 pObj = new IMultiSegmentStemDetectorEvents_SinkHelper();
-                Cookie = 0;
                 this.m_ConnectionPoint.Advise(pObj, out Cookie);
                 pObj.m_dwCookie = Cookie;
                 pObj.m_OffsetChangedDelegate = value;
@@ -379,7 +374,6 @@ namespace IomAcquisitionStemRCW {
                     this.Init();
                 }
                 pObj = new IMultiSegmentStemDetectorEvents_SinkHelper();
-                Cookie = 0;
                 this.m_ConnectionPoint.Advise(pObj, out Cookie);
                 pObj.m_dwCookie = Cookie;
                 pObj.m_CollectionAngleRangeChangedDelegate = value;
