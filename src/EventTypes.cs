@@ -28,15 +28,15 @@ namespace IomAcquisitionStemRCW {
         /// only, so its other delegate fields stay null and this check turns those calls into
         /// no-ops. It also covers a change raised between Advise and the delegate assignment.
         /// </summary>
-        public void GainChanged(double a) {
+        public void GainChanged(double newVal) {
             if ((this.m_GainChangedDelegate != null)) {
-                this.m_GainChangedDelegate(a);                
+                this.m_GainChangedDelegate(newVal);
             }
         }
         
-        public void OffsetChanged(double a) {
+        public void OffsetChanged(double newVal) {
             if ((this.m_OffsetChangedDelegate != null)) {
-                this.m_OffsetChangedDelegate(a);                
+                this.m_OffsetChangedDelegate(newVal);
             }
         }
         
@@ -293,39 +293,39 @@ namespace IomAcquisitionStemRCW {
         /// The null check has the same reason as in the segment sink: calls for events this sink
         /// was not subscribed to are ignored.
         /// </summary>
-        public void IsAvailableChanged(bool a) {
+        public void IsAvailableChanged(bool IsAvailable) {
             if ((this.m_IsAvailableChangedDelegate != null)) {
-                this.m_IsAvailableChangedDelegate(a);                
+                this.m_IsAvailableChangedDelegate(IsAvailable);
             }
         }
         
-        public void IsEnabledChanged(bool a) {
+        public void IsEnabledChanged(bool IsEnabled) {
             if ((this.m_IsEnabledChangedDelegate != null)) {
-                this.m_IsEnabledChangedDelegate(a);                
+                this.m_IsEnabledChangedDelegate(IsEnabled);
             }
         }
         
-        public void InsertionStateChanged(IomAcquisitionCoreRCW.DetectorInsertionState a) {
+        public void InsertionStateChanged(IomAcquisitionCoreRCW.DetectorInsertionState pValue) {
             if ((this.m_InsertionStateChangedDelegate != null)) {
-                this.m_InsertionStateChangedDelegate(a);                
+                this.m_InsertionStateChangedDelegate(pValue);
             }
         }
         
-        public void GainChanged(double a) {
+        public void GainChanged(double newVal) {
             if ((this.m_GainChangedDelegate != null)) {
-                this.m_GainChangedDelegate(a);                
+                this.m_GainChangedDelegate(newVal);
             }
         }
         
-        public void OffsetChanged(double a) {
+        public void OffsetChanged(double newVal) {
             if ((this.m_OffsetChangedDelegate != null)) {
-                this.m_OffsetChangedDelegate(a);                
+                this.m_OffsetChangedDelegate(newVal);
             }
         }
         
-        public void CollectionAngleRangeChanged(Rendario.Common.gen.RangeFloat a) {
+        public void CollectionAngleRangeChanged(Rendario.Common.gen.RangeFloat pIRangeFloat) {
             if ((this.m_CollectionAngleRangeChangedDelegate != null)) {
-                this.m_CollectionAngleRangeChangedDelegate(a);                
+                this.m_CollectionAngleRangeChangedDelegate(pIRangeFloat);
             }
         }
         
@@ -814,39 +814,39 @@ namespace IomAcquisitionStemRCW {
         /// Every method runs on every advised sink, so the null check ignores events this sink was
         /// not subscribed to.
         /// </summary>
-        public void IsAvailableChanged(bool a) {
+        public void IsAvailableChanged(bool IsAvailable) {
             if ((this.m_IsAvailableChangedDelegate != null)) {
-                this.m_IsAvailableChangedDelegate(a);                
+                this.m_IsAvailableChangedDelegate(IsAvailable);
             }
         }
         
-        public void IsEnabledChanged(bool a) {
+        public void IsEnabledChanged(bool IsEnabled) {
             if ((this.m_IsEnabledChangedDelegate != null)) {
-                this.m_IsEnabledChangedDelegate(a);                
+                this.m_IsEnabledChangedDelegate(IsEnabled);
             }
         }
         
-        public void InsertionStateChanged(IomAcquisitionCoreRCW.DetectorInsertionState a) {
+        public void InsertionStateChanged(IomAcquisitionCoreRCW.DetectorInsertionState pValue) {
             if ((this.m_InsertionStateChangedDelegate != null)) {
-                this.m_InsertionStateChangedDelegate(a);                
+                this.m_InsertionStateChangedDelegate(pValue);
             }
         }
         
-        public void GainChanged(double a) {
+        public void GainChanged(double newVal) {
             if ((this.m_GainChangedDelegate != null)) {
-                this.m_GainChangedDelegate(a);                
+                this.m_GainChangedDelegate(newVal);
             }
         }
         
-        public void OffsetChanged(double a) {
+        public void OffsetChanged(double newVal) {
             if ((this.m_OffsetChangedDelegate != null)) {
-                this.m_OffsetChangedDelegate(a);                
+                this.m_OffsetChangedDelegate(newVal);
             }
         }
         
-        public void CollectionAngleRangeChanged(Rendario.Common.gen.RangeFloat a) {
+        public void CollectionAngleRangeChanged(Rendario.Common.gen.RangeFloat pIRangeFloat) {
             if ((this.m_CollectionAngleRangeChangedDelegate != null)) {
-                this.m_CollectionAngleRangeChangedDelegate(a);                
+                this.m_CollectionAngleRangeChangedDelegate(pIRangeFloat);
             }
         }
         
