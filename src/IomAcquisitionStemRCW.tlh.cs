@@ -526,7 +526,7 @@ namespace IomAcquisitionStemRCW {
     /// slot.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Runtime.InteropServices.TypeLibTypeFlags)((System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible))))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible)]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
     [System.Runtime.InteropServices.GuidAttribute("6D32B3CA-8D6E-45F6-90B6-706A475F7E26")]
     public interface IMultiSegmentStemDetector : IStemDetector {
@@ -627,19 +627,19 @@ namespace IomAcquisitionStemRCW {
     /// order here must not change.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Runtime.InteropServices.TypeLibTypeFlags)((System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible))))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible)]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
     [System.Runtime.InteropServices.GuidAttribute("46B64DCA-D71D-4284-B44D-816804FE483E")]
     public interface IMultiSegmentStemDetectorContext : IStemDetectorContext {
         
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(1610678272)))]
+        [System.Runtime.InteropServices.DispIdAttribute(1610678272)]
         IomAcquisitionCoreRCW.Detector2 Detector {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
             get;
         }
         
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(1610678273)))]
+        [System.Runtime.InteropServices.DispIdAttribute(1610678273)]
         Rendario.Imaging.gen.Pipeline.IPipelineSource Output {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
@@ -653,7 +653,7 @@ namespace IomAcquisitionStemRCW {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void SetBitDepth([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.ComAliasNameAttribute("IomAcquisitionStemRCW.StemDetectorBitDepth")] StemDetectorBitDepth newVal);
         
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(1610874880)))]
+        [System.Runtime.InteropServices.DispIdAttribute(1610874880)]
         IStemDetectorSegmentContextCollection SegmentContexts {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
@@ -753,7 +753,7 @@ namespace IomAcquisitionStemRCW {
     /// repeats these members in this same order, so the two must change together.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Runtime.InteropServices.TypeLibTypeFlags)((System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible))))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible)]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
     [System.Runtime.InteropServices.GuidAttribute("260F8F8D-8032-498B-91E1-D3F4FE0E1896")]
     public interface IStemDetector : IomAcquisitionCoreRCW.IDetector2 {
