@@ -424,10 +424,10 @@ namespace IomAcquisitionStemRCW {
         /// Nothing is contacted here. The connection point is looked up only when the first handler
         /// is added.
         /// </summary>
-        public IMultiSegmentStemDetectorEvents_EventProvider(object IConnectionPointContainer) {
+        public IMultiSegmentStemDetectorEvents_EventProvider(object container) {
             // The cast runs at construction, so an object that is not an IConnectionPointContainer
             // fails here with InvalidCastException rather than at the first add.
-            m_wkConnectionPointContainer = new System.WeakReference(((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(IConnectionPointContainer)));
+            m_wkConnectionPointContainer = new System.WeakReference(((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(container)));
         }
         
         public void Dispose() {
